@@ -25,9 +25,9 @@ public class Login:MonoBehaviour {
 
     public void LoginButton() {
         var passcheck = false;
-        if (Mobile != "" && File.Exists(getPath() + Mobile + ".txt")) {
-            lines = File.ReadAllLines(getPath() + Mobile + ".txt");
+        if (Mobile != "") {
             if (File.Exists(getPath() + Mobile + ".txt") == true) {
+                lines = File.ReadAllLines(getPath() + Mobile + ".txt");
                 if (lines[2].Equals(Mobile)) {
                     passcheck = true;
                 }
@@ -100,6 +100,6 @@ public class Login:MonoBehaviour {
     }
 
     private static string getPath() {
-        return Application.persistentDataPath;
+        return Application.persistentDataPath + "/";
     }
 }

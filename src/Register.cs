@@ -220,6 +220,6 @@ public class Register : MonoBehaviour
 
     private static string getPath()
     {
-        return Application.persistentDataPath;
+        return Application.persistentDataPath + "/";
     }
 }

@@ -42,6 +42,10 @@ public class Table : MonoBehaviour
         Debug.Log("PlayerColor: " + GameSetup.PlayerColor);
         Debug.Log("NoOfPlayers: " + GameSetup.NoOfPlayers);
         Debug.Log("PlayerBet: " + GameSetup.PlayerBet);
+        Player1Name.text = GameSetup.Player1Name;
+        Player2Name.text = GameSetup.Player2Name;
+        Player3Name.text = GameSetup.Player3Name;
+        Player4Name.text = GameSetup.Player4Name;
         Debug.Log("Player1Name: " + Player1Name.text);
         Debug.Log("Player2Name: " + Player2Name.text);
         Debug.Log("Player3Name: " + Player3Name.text);
