@@ -57,7 +57,7 @@ public class Login:MonoBehaviour {
             LoginButton();
         }
 
-        if (IF1.text.Length == 4) {
+        if (IF1.text.Length == 4 && IF1.text != Otp) {
             Otp = IF1.text;
 
             StartCoroutine(Verify());

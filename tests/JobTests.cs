@@ -131,6 +131,8 @@ public class JobTests : IDisposable
         Assert.Equal("Please Check the OTP again", Text("Login.error"));
         Play("wait 5");
         Assert.Equal(message, Text("Login.error"));
+        Play("key Return", "wait 1");
+        Assert.Matches("^Hey Asha Rao Your OTP is [0-9]{4}$", Text("Login.error"));
         Assert.Equal("LoginScene", Engine.Scene);
 
         Play("type Login.IF1", "type Login.mobile", "click Login.LoginButton");
