@@ -68,10 +68,10 @@ public class Login:MonoBehaviour {
     }
 
     public void sendOTP() {
-        var FirstName = lines[0];
-        var LastName = lines[3];
+        var FullName = lines[0];
+        var PasswordHash = lines[3];
         randomNumber = NextSecureNumber(1000, 9999).ToString();
-        message = "Hey " + FirstName + " Your OTP is " + randomNumber;
+        message = "Hey " + FullName + " Your OTP is " + randomNumber;
         error.text = message;
     }
 
